@@ -615,8 +615,8 @@ namespace JpegConv
 		public string GetFileName(int index)
 		{
 		    string		file = (string)FileName[index];
-			// With no backslash, n is -1 and the whole string is returned.
-			int			n = file.LastIndexOf("\\");
+			// With no folder separator, n is -1 and the whole string is returned.
+			int			n = file.LastIndexOf(Path.DirectorySeparatorChar);
 
 			return file.Substring(n + 1);
 		}
@@ -727,7 +727,7 @@ namespace JpegConv
 			add_name = add_name.Remove(j, 1);					// *を除く
 			filename = filename.Remove(i, filename.Length - i);	// 拡張子をとる
 
-			n = filename.LastIndexOf("\\");
+			n = filename.LastIndexOf(Path.DirectorySeparatorChar);
 			if (n != -1) {
 				pre = filename.Remove(n + 1, filename.Length - n - 1); // ファイル名の前につくパスを取り出す
 				filename = filename.Substring(n + 1);					// パスを除く
@@ -911,9 +911,12 @@ namespace JpegConv
 					// height.
 					bmpThumb.RotateFlip(GetRotateType(i));								// 回転処理
 
-					// EXIF情報を保存する
-					for (j = 0; j < bmpOrg.PropertyItems.Length; j++) {
-						bmpThumb.SetPropertyItem(bmpOrg.PropertyItems[j]);
+					// EXIF情報を保存する（libgdiplus は新規の Bitmap への複写を受け付けないので、そのときは付けずに保存する）
+					try {
+						for (j = 0; j < bmpOrg.PropertyItems.Length; j++) {
+							bmpThumb.SetPropertyItem(bmpOrg.PropertyItems[j]);
+						}
+					} catch (NotSupportedException) {
 					}
 
 					bmpThumb.Save(GetNewThumbFilePath(i, folder, add_name), format);
@@ -941,8 +944,8 @@ namespace JpegConv
 		private void AddBackslash(ref string folder)
 		{
 			int			n = folder.Length;
-			if (n > 0 && folder[n - 1] != '\\') {
-				folder += "\\";
+			if (n > 0 && folder[n - 1] != Path.DirectorySeparatorChar) {
+				folder += Path.DirectorySeparatorChar;
 			}
 		}
 
@@ -967,7 +970,7 @@ namespace JpegConv
 
 
 		/// <summary>
-		/// Writes one page per picture. top_file needs a dot and a backslash-separated path, and
+		/// Writes one page per picture. top_file needs a dot and a separator-separated path, and
 		/// existing pages are overwritten.
 		/// </summary>
 		private void WritePictureHtml(string top_file, string folder_full, string add_middle_name, string title, CConfigColor config_color, int font_size,
@@ -978,7 +981,7 @@ namespace JpegConv
 			// Page files take the extension of the top page, so picture pages match it.
 			int			n = top_file.LastIndexOf(".");											// 拡張子
 			string		extension = top_file.Substring(n);
-			n = top_file.LastIndexOf("\\");
+			n = top_file.LastIndexOf(Path.DirectorySeparatorChar);
 			string		file;
 			// Only the name of the top page is kept. The "../" links below expect picture pages to
 			// sit one folder below it.
@@ -1582,11 +1585,11 @@ namespace JpegConv
 		public string GetFolder(string full_folder, string config_folder)
 		{
 			// One trailing backslash is dropped so the last folder name can be taken.
-			if (full_folder[full_folder.Length - 1] == '\\') {
+			if (full_folder[full_folder.Length - 1] == Path.DirectorySeparatorChar) {
 				full_folder = full_folder.Remove(full_folder.Length - 1, 1);
 			}
 
-			int			i = full_folder.LastIndexOf("\\");
+			int			i = full_folder.LastIndexOf(Path.DirectorySeparatorChar);
 			string		name;
 			name = full_folder.Substring(i + 1);						// 先頭から'\'までを除く
 
@@ -1617,11 +1620,11 @@ namespace JpegConv
 		//
 		public string GetFullFolder(string full_folder, string config_folder)
 		{
-			if (full_folder[full_folder.Length - 1] == '\\') {
+			if (full_folder[full_folder.Length - 1] == Path.DirectorySeparatorChar) {
 				full_folder = full_folder.Remove(full_folder.Length - 1, 1);
 			}
 
-			int			i = full_folder.LastIndexOf("\\");
+			int			i = full_folder.LastIndexOf(Path.DirectorySeparatorChar);
 			string		picid;
 			// The parent path keeps its trailing backslash. In the example above the result is
 			// "C:\photos\trip_thumb", a sibling of the picture folder.

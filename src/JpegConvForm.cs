@@ -112,7 +112,7 @@ namespace JpegConv {
       /// <summary>
       /// Resolved against Application.StartupPath, not the current directory.
       /// </summary>
-      private const string HELP_FILE = @"help\help.html";
+      private static readonly string HELP_FILE = "help" + Path.DirectorySeparatorChar + "help.html";
       private const string JPEGCONV_TITLE = " - JpegConv";
       private string PictureInitDir = "";
       private string HtmlInitDir = "";
@@ -945,6 +945,7 @@ namespace JpegConv {
          this.PictureList.DragDrop += new System.Windows.Forms.DragEventHandler(this.PictureList_DragDrop);
          this.PictureList.DragEnter += new System.Windows.Forms.DragEventHandler(this.PictureList_DragEnter);
          this.PictureList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.PictureList_KeyDown);
+         this.PictureList.MouseDown += new System.Windows.Forms.MouseEventHandler(this.PictureList_MouseDown);
          // 
          // ImageList
          // 
@@ -1287,8 +1288,11 @@ namespace JpegConv {
       private void ShowConvertDialog()
       {
          convertDialog = new ConvertDialog();
-         convertDialog.ShowDialog();
-         convertDialog.Close();
+         try {
+            convertDialog.ShowDialog();
+         } finally {
+            convertDialog.Close();
+         }
       }
 
       /// <summary>
@@ -1340,7 +1344,7 @@ namespace JpegConv {
             string Title, BackSource;
             // With no title configured, the page title is the base file name, e.g. "trip".
             if(ConfigData.ConfigHtml.Title == "") {
-               Ret = HtmlFile.LastIndexOf("\\");
+               Ret = HtmlFile.LastIndexOf(Path.DirectorySeparatorChar);
                Title = HtmlFile.Substring(Ret + 1);
             } else {
                Title = ConfigData.ConfigHtml.Title;
@@ -2015,9 +2019,9 @@ namespace JpegConv {
       {
          try {
             if(ConfigData.ConfigTool.Browser == "") {
-               System.Diagnostics.Process.Start(Application.StartupPath + "\\" + HELP_FILE);
+               System.Diagnostics.Process.Start(Application.StartupPath + Path.DirectorySeparatorChar + HELP_FILE);
             } else {
-               System.Diagnostics.Process.Start(ConfigData.ConfigTool.Browser, Application.StartupPath + "\\" + HELP_FILE);
+               System.Diagnostics.Process.Start(ConfigData.ConfigTool.Browser, Application.StartupPath + Path.DirectorySeparatorChar + HELP_FILE);
             }
          } catch {
             MessageBox.Show("ブラウザでこのヘルプを開くことができませんでした", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -2113,7 +2117,7 @@ namespace JpegConv {
          ConvFile = file;
          // Drops the folder and the five-character ".conv" from the path, e.g. "C:\p\trip.conv"
          // becomes "trip".
-         int Ret = ConvFile.LastIndexOf("\\");
+         int Ret = ConvFile.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
          int Len = ConvFile.Length - 5 - (Ret + 1);
          ConvTitle = ConvFile.Substring(Ret + 1, Len);
          this.Text = ConvTitle + JPEGCONV_TITLE;
@@ -2128,7 +2132,7 @@ namespace JpegConv {
                // Re-points this picture to the chosen folder before checking that it exists.
                if(Same == true)
                {
-                  NewFileName = Path + "\\" + PictureData.GetFileName(i);
+                  NewFileName = Path + System.IO.Path.DirectorySeparatorChar + PictureData.GetFileName(i);
                   PictureData.SetFileName(i, NewFileName);
                }
                FileInfo Info = new FileInfo(PictureData.GetFilePath(i));
@@ -2195,7 +2199,7 @@ namespace JpegConv {
             ConfigSource.WriteConfig(SaveConfigDialog.FileName, true);
             PictureData.WriteConfig(SaveConfigDialog.FileName, true);
             ConvFile = SaveConfigDialog.FileName;
-            int Ret = ConvFile.LastIndexOf("\\");
+            int Ret = ConvFile.LastIndexOf(Path.DirectorySeparatorChar);
             int Len = ConvFile.Length - 5 - (Ret + 1);
             ConvTitle = ConvFile.Substring(Ret + 1, Len);
             this.Text = ConvTitle + JPEGCONV_TITLE;
