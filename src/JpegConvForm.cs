@@ -1061,10 +1061,11 @@ namespace JpegConv {
             } else { // ファイル名以外で呼び出されたのなら、ドラッグアンドドロップと解釈
                // Several arguments are treated as dropped pictures. The program path in element 0
                // is skipped by the extension filter in SetPictureData. The album is then written
-               // at once and the window closes.
+               // at once and the window closes once Load has returned (Mono cannot close a form
+               // from inside its Load).
                SetPictureData(CmdArgs);
                ConvertButton_Click(sender, e);
-               Close();
+               BeginInvoke(new MethodInvoker(Close));
             }
          }
       }
