@@ -1534,10 +1534,11 @@ namespace JpegConv {
             // pictures change in their data only.
             for(i = 0; i < SIC.Count; i++) {
                PictureData.SetRotateLeft(SIC[i]);
-               // PictureBox.Image is loaded whenever the selection is non-empty, so it is set
-               // here.
                if(i == 0) {
-                  PictureBox.Image.RotateFlip(RotateFlipType.Rotate270FlipNone);
+                  // libgdiplus cannot turn a picture it has already drawn, so the preview is
+                  // reloaded and turned by the stored rotation.
+                  PictureBox.Image = Image.FromFile(PictureData.GetFilePath(SIC[i]));
+                  PictureBox.Image.RotateFlip(PictureData.GetRotateType(SIC[i]));
                   PictureBox.Refresh();   // 画像を再描画
                }
             }
@@ -1561,7 +1562,10 @@ namespace JpegConv {
             for(i = 0; i < SIC.Count; i++) {
                PictureData.SetRotateRight(SIC[i]);
                if(i == 0) {
-                  PictureBox.Image.RotateFlip(RotateFlipType.Rotate90FlipNone);
+                  // libgdiplus cannot turn a picture it has already drawn, so the preview is
+                  // reloaded and turned by the stored rotation.
+                  PictureBox.Image = Image.FromFile(PictureData.GetFilePath(SIC[i]));
+                  PictureBox.Image.RotateFlip(PictureData.GetRotateType(SIC[i]));
                   PictureBox.Refresh();   // 画像を再描画
                }
             }

@@ -113,5 +113,157 @@ namespace JpegConv.Tests
          Assert.Equal(1, List.SelectedIndices[0]);
          Assert.Equal("first_picture_of_the_trip.jpg", Helpers.Get<Label>(Form, "FileNameLabel").Text);
       }
+
+      [Fact]
+      public void RenameTakesAFreeNameAndRefusesOneAnotherPictureUses()
+      {
+         Helpers.Drop(Form, Pictures("a.jpg", "b.jpg"));
+         Select(0);
+         Helpers.Answer(Form, d => { Helpers.Find<TextBox>(d, "NameText").Text = "B.JPG"; Helpers.Click(d, "OkButton"); },
+            box => box.DialogResult = DialogResult.OK);
+         Menu("RenameMenu");
+         Assert.Equal(new[] { "a.jpg", "b.jpg" }, Names());
+         Helpers.Answer(Form, d => { Helpers.Find<TextBox>(d, "NameText").Text = "海.jpg"; Helpers.Click(d, "OkButton"); });
+         Menu("RenameMenu");
+         Assert.Equal(new[] { "海.jpg", "b.jpg" }, Names());
+         Helpers.Answer(Form, d => { Helpers.Find<TextBox>(d, "NameText").Text = "x.jpg"; Helpers.Click(d, "CancelDialogButton"); });
+         Menu("RenameMenu");
+         Assert.Equal(new[] { "海.jpg", "b.jpg" }, Names());
+      }
+
+      [Fact]
+      public void SerialNamesNumberEveryPictureWithTheSelectedSpellingOfItsExtension()
+      {
+         Helpers.Drop(Form, Pictures("x.jpg", "y.JPG", "z.png"));
+         Select(1);
+         Helpers.Answer(Form, d => {
+            Helpers.Find<TextBox>(d, "HeadText").Text = "trip";
+            Helpers.Find<NumericUpDown>(d, "StartNumeric").Value = 9;
+            Helpers.Find<NumericUpDown>(d, "DigitNumeric").Value = 2;
+            Helpers.Click(d, "OkButton");
+         });
+         Menu("SerialMenu");
+         Assert.Equal(new[] { "trip09.JPG", "trip10.JPG", "trip11.png" }, Names());
+      }
+
+      [Fact]
+      public void LowerAndUpperCaseChangeOnlyTheSelectedNames()
+      {
+         Helpers.Drop(Form, Pictures("Aa.jpg", "Bb.jpg"));
+         Select(0);
+         Menu("ToLargeMenu");
+         Assert.Equal(new[] { "AA.JPG", "Bb.jpg" }, Names());
+         Select(0, 1);
+         Menu("ToSmallMenu");
+         Assert.Equal(new[] { "aa.jpg", "bb.jpg" }, Names());
+      }
+
+      [Fact]
+      public void RemovingTakesTheSelectedPicturesOutOfTheList()
+      {
+         Helpers.Drop(Form, Pictures("a.jpg", "b.jpg", "c.jpg", "d.jpg"));
+         Select(1, 3);
+         Helpers.Get<Button>(Form, "DelButton").PerformClick();
+         Assert.Equal(new[] { "a.jpg", "c.jpg" }, Names());
+         Assert.Equal(2, List.Items[1].ImageIndex);
+         Select(0, 1);
+         Helpers.Raise(List, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+         Assert.Empty(Names());
+         Assert.False(Helpers.Get<Button>(Form, "ConvertButton").Enabled);
+      }
+
+      [Fact]
+      public void RotatingTurnsTheStoredRotationAndThePreview()
+      {
+         Helpers.Drop(Form, Pictures("a.jpg", "b.jpg"));
+         Select(0, 1);
+         Helpers.Get<Button>(Form, "RRotateButton").PerformClick();
+         Assert.Equal(RotateFlipType.Rotate90FlipNone, Data.GetRotateType(1));
+         Assert.Equal(new Size(60, 80), Helpers.Get<PictureBox>(Form, "PictureBox").Image.Size);
+         Menu("LRotateMenu");
+         Menu("LRotateMenu");
+         Assert.Equal(RotateFlipType.Rotate270FlipNone, Data.GetRotateType(0));
+         Select(1);
+         Assert.Equal(new Size(60, 90), Helpers.Get<PictureBox>(Form, "PictureBox").Image.Size);
+      }
+
+      [Fact]
+      public void CaptionStampsAddTheFileNameDatesAndShootingTime()
+      {
+         Helpers.Drop(Form, Helpers.ExifPicture(Dir, "a.jpg", "2020:05:06 07:08:09"));
+         Select(0);
+         Menu("FileNameMenu");
+         Menu("OriginalMenu");
+         Menu("LastWriteMenu");
+         string date = File.GetLastWriteTime(Data.GetFilePath(0)).ToString("yy/MM/dd");
+         Assert.Equal("a<br>20/05/06 07:08:09<br>" + date, Data.GetDescription(0));
+         Assert.Equal(new[] { "a", "20/05/06 07:08:09", date }, Helpers.Get<TextBox>(Form, "DescriptionText").Lines);
+         Data.DelDescriptionWriteTime(0);
+         Data.DelDescriptionTitle(0);
+         Assert.Equal("20/05/06 07:08:09<br>", Data.GetDescription(0));
+      }
+
+      [Fact]
+      public void SortingByNameAndByShootingTimeFlipsOrderOnEachRepeat()
+      {
+         string[] files = Pictures("b.jpg", "c.jpg");
+         Helpers.Drop(Form, files[0], Helpers.ExifPicture(Dir, "a.jpg", "2001:01:01 00:00:00"), files[1]);
+         Menu("SortNameMenu");
+         Assert.Equal(new[] { "a.jpg", "b.jpg", "c.jpg" }, Names());
+         Assert.Equal(new[] { 1, 0, 2 }, new[] { List.Items[0].ImageIndex, List.Items[1].ImageIndex, List.Items[2].ImageIndex });
+         Menu("SortNameMenu");
+         Assert.Equal(new[] { "c.jpg", "b.jpg", "a.jpg" }, Names());
+         Menu("SortOriginalMenu");
+         Assert.Equal("a.jpg", Names()[0]);
+         Menu("SortOriginalMenu");
+         Assert.Equal("a.jpg", Names()[2]);
+      }
+
+      /// <summary>A program that notes its argument, standing for the paint program or the browser.</summary>
+      string Tool()
+      {
+         string tool = Path.Combine(Dir, "tool.sh");
+         File.WriteAllText(tool, "#!/bin/sh\necho \"$1\" > \"" + Path.Combine(Dir, "opened.txt") + "\"\n");
+         System.Diagnostics.Process.Start("chmod", "+x " + tool).WaitForExit();
+         return tool;
+      }
+
+      string Opened()
+      {
+         string file = Path.Combine(Dir, "opened.txt");
+         for (int i = 0; i < 100 && !File.Exists(file); i++) {
+            System.Threading.Thread.Sleep(50);
+         }
+         return File.ReadAllText(file).Trim();
+      }
+
+      [Fact]
+      public void PaintOpensTheSelectedPictureInThePaintProgram()
+      {
+         Helpers.Drop(Form, Pictures("a.jpg", "b.jpg"));
+         Form.ConfigData.ConfigTool.Paint = Tool();
+         Select(1);
+         Menu("PaintMenu");
+         Assert.Equal(Data.GetFilePath(1), Opened());
+      }
+
+      [Fact]
+      public void HelpOpensTheHelpPageBesideTheProgramInTheBrowser()
+      {
+         Form.ConfigData.ConfigTool.Browser = Tool();
+         Menu("ExplanMenu");
+         string page = Opened();
+         Assert.Equal(Path.Combine(Application.StartupPath, "help", "help.html"), page);
+         Assert.Contains("JpegConv", File.ReadAllText(page));
+      }
+
+      [Fact]
+      public void AboutShowsTheVersionDialog()
+      {
+         string text = null;
+         Helpers.Answer(Form, d => { text = Helpers.Find<Label>(d, "VersionLabel").Text; Helpers.Click(d, "OkButton"); });
+         Menu("AboutMenu");
+         Assert.Contains(typeof(JpegConvForm).Assembly.GetName().Version.ToString(), text);
+      }
    }
 }
