@@ -265,5 +265,95 @@ namespace JpegConv.Tests
          Menu("AboutMenu");
          Assert.Contains(typeof(JpegConvForm).Assembly.GetName().Version.ToString(), text);
       }
+
+      [Fact]
+      public void ConvertWritesTheAlbumWithTheDetailSettingsChosenBeforeIt()
+      {
+         Helpers.Drop(Form, Pictures("a.jpg", "b.jpg", "c.jpg"));
+         Helpers.Answer(Form, d => {
+            Helpers.Find<NumericUpDown>(d, "RowNumeric").Value = 2;
+            Helpers.Find<TextBox>(d, "TopBodyTopText").Lines = new[] { "<h1>旅行</h1>" };
+            Helpers.Find<TextBox>(d, "HtmlFileText").Text = Path.Combine(Dir, "album.html");
+            Helpers.Find<CheckBox>(d, "ThumbViewCheck").Checked = false;
+            Helpers.Click(d, "OkButton");
+         });
+         Menu("DetailMenu");
+         Assert.Equal(0, Helpers.Get<ImageList>(Form, "ImageList").Images.Count);
+         bool browser = true;
+         Helpers.Answer(Form, d => { browser = Helpers.Find<CheckBox>(d, "BrowserCheck").Checked; Helpers.Click(d, "OkButton"); });
+         Menu("HtmlConvertMenu");
+         Assert.False(browser);
+         string index = File.ReadAllText(Path.Combine(Dir, "album.html"), System.Text.Encoding.Default);
+         Assert.Contains("<body>\n<h1>旅行</h1>\n", index.Replace("\r", ""));
+         Assert.Equal(4, index.Split(new[] { "<tr>" }, StringSplitOptions.None).Length - 1);
+         Assert.True(File.Exists(Path.Combine(Dir, "album", "c_s.jpg")));
+         Assert.True(File.Exists(Path.Combine(Dir, "album", "c.html")));
+      }
+
+      [Fact]
+      public void SaveOpenNewAndCloseKeepTheProjectAndAskBeforeLosingChanges()
+      {
+         Helpers.Drop(Form, Pictures("a.jpg", "b.jpg"));
+         Data.SetDescription(1, "海<br>山");
+         Data.SetRotateLeft(0);
+         Form.ConfigData.ConfigFrame.Row = 3;
+         Form.ConfigSource.PicturePage.CBodyBottom = new[] { "<hr>" };
+         string conv = Path.Combine(Dir, "trip.conv");
+         Helpers.Get<SaveFileDialog>(Form, "SaveConfigDialog").FileName = conv;
+         Helpers.Answer(Form, d => d.DialogResult = DialogResult.OK);
+         Menu("WriteNameMenu");
+         Assert.Equal("trip - JpegConv", Form.Text);
+
+         Select(0);
+         Helpers.Raise(Helpers.Get<TextBox>(Form, "DescriptionText"), "OnKeyDown", new KeyEventArgs(Keys.A));
+         Assert.Equal("trip * - JpegConv", Form.Text);
+         Helpers.Answer(Form, box => box.DialogResult = DialogResult.No);
+         Menu("NewMenu");
+         Assert.Equal("JpegConv", Form.Text);
+         Assert.Empty(Names());
+         Assert.Equal(4, Form.ConfigData.ConfigFrame.Row);
+
+         Helpers.Get<OpenFileDialog>(Form, "OpenConfigDialog").FileName = conv;
+         Helpers.Answer(Form, d => d.DialogResult = DialogResult.OK);
+         Menu("ReadMenu");
+         Assert.Equal("trip - JpegConv", Form.Text);
+         Assert.Equal(new[] { "a.jpg", "b.jpg" }, Names());
+         Assert.Equal("海<br>山", Data.GetDescription(1));
+         Assert.Equal(RotateFlipType.Rotate270FlipNone, Data.GetRotateType(0));
+         Assert.Equal(3, Form.ConfigData.ConfigFrame.Row);
+         Assert.Equal(new[] { "<hr>" }, Form.ConfigSource.PicturePage.CBodyBottom);
+
+         Form.Renewal = true;
+         Helpers.Answer(Form, box => box.DialogResult = DialogResult.Cancel);
+         Form.Close();
+         Application.DoEvents();
+         Assert.True(Form.Visible);
+      }
+
+      [Fact]
+      public void OpeningAProjectWhosePicturesMovedRelinksThemThroughTheChosenFolder()
+      {
+         Helpers.Drop(Form, Pictures("a.jpg", "b.jpg", "c.jpg"));
+         string conv = Path.Combine(Dir, "moved.conv");
+         Form.ConfigData.WriteConfig(conv);
+         Data.WriteConfig(conv, true);
+         string moved = Path.Combine(Dir, "moved");
+         Directory.CreateDirectory(moved);
+         foreach (string name in new[] { "a.jpg", "b.jpg", "c.jpg" }) {
+            File.Move(Path.Combine(Dir, name), Path.Combine(moved, name));
+         }
+         string shown = null;
+         Helpers.Answer(Form, d => {
+            shown = Helpers.Find<TextBox>(d, "FileNameText").Text;
+            Helpers.Find<TextBox>(d, "NewFileText").Text = Path.Combine(moved, "a.jpg");
+            Helpers.Find<CheckBox>(d, "SameFolderCheck").Checked = true;
+            Helpers.Click(d, "OkButton");
+         });
+         Assert.Equal(0, Helpers.Call(Form, "ReadConv", conv));
+         Assert.Equal(Path.Combine(Dir, "a.jpg"), shown);
+         Assert.Equal(Path.Combine(moved, "c.jpg"), Data.GetFilePath(2));
+         Assert.Equal(new[] { "a.jpg", "b.jpg", "c.jpg" }, Names());
+         Assert.Equal("moved * - JpegConv", Form.Text);
+      }
    }
 }
