@@ -64,6 +64,21 @@ namespace JpegConv.Tests
       }
 
       [Fact]
+      public void AddedPicturesGetThumbnailsAndTheCaptionStampsTheSettingsAskFor()
+      {
+         string[] files = Pictures("a.jpg");
+         Form.ConfigData.ConfigInformation.WriteTime = true;
+         Form.ConfigData.ConfigInformation.FileName = true;
+         Helpers.Get<OpenFileDialog>(Form, "OpenPictureDialog").FileName = files[0];
+         Helpers.Answer(Form, d => d.DialogResult = DialogResult.OK);
+         Helpers.Get<Button>(Form, "AddButton").PerformClick();
+         Assert.Equal(new[] { "a.jpg" }, Names());
+         Assert.Equal(0, List.Items[0].ImageIndex);
+         Assert.Equal("a<br>" + File.GetLastWriteTime(files[0]).ToString("yy/MM/dd"), Data.GetDescription(0));
+         Assert.True(Helpers.Get<Button>(Form, "ConvertButton").Enabled);
+      }
+
+      [Fact]
       public void DroppedPicturesAreListedWithThumbnailsAndOtherFilesAreLeftOut()
       {
          string[] files = Pictures("a.jpg", "b.PNG");
@@ -278,7 +293,7 @@ namespace JpegConv.Tests
             Helpers.Click(d, "OkButton");
          });
          Menu("DetailMenu");
-         Assert.Equal(0, Helpers.Get<ImageList>(Form, "ImageList").Images.Count);
+         Assert.Empty(Helpers.Get<ImageList>(Form, "ImageList").Images);
          bool browser = true;
          Helpers.Answer(Form, d => { browser = Helpers.Find<CheckBox>(d, "BrowserCheck").Checked; Helpers.Click(d, "OkButton"); });
          Menu("HtmlConvertMenu");
