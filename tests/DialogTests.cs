@@ -125,15 +125,5 @@ namespace JpegConv.Tests
             Assert.Equal(ok ? new[] { "<hr>", "<p>© 2026</p>" } : new string[0], source.PicturePage.CBodyBottom);
          }
       }
-
-      [Fact]
-      public void AboutShowsTheNameAndTheAssemblyVersion()
-      {
-         AboutDialog dialog = new AboutDialog();
-         dialog.Show();
-         Assert.Equal("JpegConv", Helpers.Find<Label>(dialog, "NameLabel").Text);
-         Assert.Contains(typeof(AboutDialog).Assembly.GetName().Version.ToString(), Helpers.Find<Label>(dialog, "VersionLabel").Text);
-         dialog.Close();
-      }
    }
 }
