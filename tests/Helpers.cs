@@ -138,7 +138,7 @@ namespace JpegConv.Tests
       /// Answers the modal windows the program opens next, one action each in order, from a
       /// timer that runs inside their message loop.
       /// </summary>
-      public static Timer Answer(Form owner, params Action<Form>[] actions)
+      public static void Answer(Form owner, params Action<Form>[] actions)
       {
          int next = 0;
          Timer timer = new Timer();
@@ -156,7 +156,6 @@ namespace JpegConv.Tests
             }
          };
          timer.Start();
-         return timer;
       }
 
       public static void Click(Form form, string button)
