@@ -177,19 +177,17 @@ namespace JpegConv {
                     if ( eq != -1 ) {
                         // = の後ろにある値を取り出して、前後のスペースを削除する
                         line = line.Substring(eq + 1);
-                        // A blank value reaches Convert.ToInt32 and throws FormatException. Only
-                        // the two not-found exceptions are caught, so any parse failure leaves
-                        // this method with the earlier keys already applied. The reader is still
-                        // closed by finally.
+                        // A blank or non-numeric value keeps the current setting (ToInt32,
+                        // ToRGB), and the keys after it are still read.
                         CMyString.RemoveBlank(ref line);
                         // 変数名で分類する
                         if ( string.Compare(save, 0, "Width", 0, 5)==0 ) {
                             // Width = の場合
-                            ConfigThumb.Width = System.Convert.ToInt32(line);
+                            ConfigThumb.Width = ToInt32(line, ConfigThumb.Width);
                         }
                         else if ( string.Compare(save, 0, "Height", 0, 6)==0 ) {
                             // Height = の場合
-                            ConfigThumb.Height = System.Convert.ToInt32(line);
+                            ConfigThumb.Height = ToInt32(line, ConfigThumb.Height);
                         }
                         else if ( string.Compare(save, 0, "Ratio", 0, 5)==0 ) {
                             // Ratio = の場合
@@ -204,12 +202,12 @@ namespace JpegConv {
                         }
                         else if ( string.Compare(save, 0, "ThumbnailWidth", 0, 14)==0 ) {
                             // ThumbnailX = の場合
-                            ConfigThumb.Width = System.Convert.ToInt32(line);
+                            ConfigThumb.Width = ToInt32(line, ConfigThumb.Width);
                         }
                         else if ( string.Compare(save, 0, "ThumbnailHeight", 0, 15)==0 ) {
                             // The match order is safe because no key tested earlier is a prefix of
                             // a later one. For example, "Width" does not match "ThumbnailWidth".
-                            ConfigThumb.Height = System.Convert.ToInt32(line);
+                            ConfigThumb.Height = ToInt32(line, ConfigThumb.Height);
                         }
                         else if ( string.Compare(save, 0, "ThumbnailRatio", 0, 14)==0 ) {
                             if ( line == "1" ) {
@@ -222,10 +220,10 @@ namespace JpegConv {
                             }
                         }
                         else if ( string.Compare(save, 0, "MiddleWidth", 0, 11)==0 ) {
-                            ConfigMiddle.Width = System.Convert.ToInt32(line);
+                            ConfigMiddle.Width = ToInt32(line, ConfigMiddle.Width);
                         }
                         else if ( string.Compare(save, 0, "MiddleHeight", 0, 12)==0 ) {
-                            ConfigMiddle.Height = System.Convert.ToInt32(line);
+                            ConfigMiddle.Height = ToInt32(line, ConfigMiddle.Height);
                         }
                         else if ( string.Compare(save, 0, "MiddleRatio", 0, 11)==0 ) {
                             if ( line == "1" ) {
@@ -244,10 +242,10 @@ namespace JpegConv {
                             }
                         }
                         else if ( string.Compare(save, 0, "OriginalWidth", 0, 13)==0 ) {
-                            ConfigOriginal.Width = System.Convert.ToInt32(line);
+                            ConfigOriginal.Width = ToInt32(line, ConfigOriginal.Width);
                         }
                         else if ( string.Compare(save, 0, "OriginalHeight", 0, 14)==0 ) {
-                            ConfigOriginal.Height = System.Convert.ToInt32(line);
+                            ConfigOriginal.Height = ToInt32(line, ConfigOriginal.Height);
                         }
                         else if ( string.Compare(save, 0, "OriginalRatio", 0, 13)==0 ) {
                             if ( line == "1" ) {
@@ -313,11 +311,11 @@ namespace JpegConv {
                             }
                         }
                         else if ( string.Compare(save, 0, "Row", 0, 3)==0 ) {
-                            // Row must be a plain integer. Anything else throws FormatException.
-                            ConfigFrame.Row = System.Convert.ToInt32(line);
+                            // Row must be a plain integer. Anything else keeps the current row.
+                            ConfigFrame.Row = ToInt32(line, ConfigFrame.Row);
                         }
                         else if ( string.Compare(save, 0, "Size", 0, 4)==0 ) {
-                            ConfigFont.Size = System.Convert.ToInt32(line);
+                            ConfigFont.Size = ToInt32(line, ConfigFont.Size);
                         }
                         else if ( string.Compare(save, 0, "CreateTime", 0, 10)==0 ) {
                             if ( line == "1" ) {
@@ -371,24 +369,24 @@ namespace JpegConv {
                         }
                         else if ( string.Compare(save, 0, "Text", 0, 4)==0 ) {
                             // Colour values go through the RGB setters and need at least six hex
-                            // digits, such as "000000". A shorter value throws
-                            // ArgumentOutOfRangeException, which is not caught here.
-                            ConfigColor.TextRGB = line;
+                            // digits, such as "000000". A shorter or non-hex value keeps the current
+                            // colour.
+                            ConfigColor.TextRGB = ToRGB(line, ConfigColor.TextRGB);
                         }
                         else if ( string.Compare(save, 0, "Link", 0, 4)==0 ) {
                             // Matching is case-sensitive. "Link" does not match "VLink" or "ALink"
                             // because those lines start with V and A.
-                            ConfigColor.LinkRGB = line;
+                            ConfigColor.LinkRGB = ToRGB(line, ConfigColor.LinkRGB);
                         }
                         else if ( string.Compare(save, 0, "VLink", 0, 5)==0 ) {
                             // The capital L in "VLink" must match what WriteConfig writes.
-                            ConfigColor.VlinkRGB = line;
+                            ConfigColor.VlinkRGB = ToRGB(line, ConfigColor.VlinkRGB);
                         }
                         else if ( string.Compare(save, 0, "ALink", 0, 5)==0 ) {
-                            ConfigColor.AlinkRGB = line;
+                            ConfigColor.AlinkRGB = ToRGB(line, ConfigColor.AlinkRGB);
                         }
                         else if ( string.Compare(save, 0, "Back", 0, 4)==0 ) {
-                            ConfigColor.BackRGB = line;
+                            ConfigColor.BackRGB = ToRGB(line, ConfigColor.BackRGB);
                         }
                         else if ( string.Compare(save, 0, "Browser", 0, 7)==0 ) {
                             ConfigTool.Browser = line;
@@ -429,6 +427,28 @@ namespace JpegConv {
             return ReturnValue;
         }
         /// <summary>
+        /// 数値を読み取ります
+        /// 引数：値の文字列、数値でないときに返す現在の値
+        /// </summary>
+        private static int ToInt32(string value, int current) {
+            int result;
+            if ( int.TryParse(value, out result) ) {
+                return result;
+            }
+            return current;
+        }
+        /// <summary>
+        /// 色の16進表現を読み取ります
+        /// 引数：値の文字列、16進数6桁で始まらないときに返す現在の値
+        /// </summary>
+        private static string ToRGB(string value, string current) {
+            int result;
+            if ( value.Length >= 6 && int.TryParse(value.Substring(0, 6), System.Globalization.NumberStyles.AllowHexSpecifier, null, out result) ) {
+                return value;
+            }
+            return current;
+        }
+        /// <summary>
         /// 既定の場所にある設定ファイルを上書きします
         /// </summary>
         public void WriteConfig() {
@@ -449,7 +469,7 @@ namespace JpegConv {
             // 　key = value
             // の形式で、変数名に関連するキーをすべて書き出す
             writer.WriteLine("[Thumbnail]");
-            // Width and height are written as decimal integers, the form Convert.ToInt32 reads
+            // Width and height are written as decimal integers, the form ToInt32 reads
             // back.
             writer.WriteLine("ThumbnailWidth=" + ConfigThumb.Width);
             writer.WriteLine("ThumbnailHeight=" + ConfigThumb.Height);
@@ -528,7 +548,7 @@ namespace JpegConv {
             else {
                 writer.WriteLine("PictureFrame=0");
             }
-            // Row and Size are written in decimal for Convert.ToInt32 to read back.
+            // Row and Size are written in decimal for ToInt32 to read back.
             writer.WriteLine("Row=" + ConfigFrame.Row.ToString());
 
             writer.WriteLine("[Font]");

@@ -345,31 +345,33 @@ namespace JpegConv
 			// side alone would corrupt non-ASCII text.
 			StreamWriter cWriteFile = new StreamWriter(file, append, System.Text.Encoding.Default);
 
-			// Section order and markers here are the format ReadConfig expects; both methods must
-			// change together.
-			cWriteFile.WriteLine("[TopPage]");
-			cWriteFile.WriteLine("<head>");
-			this.TopPage.WriteHead(cWriteFile);
-			cWriteFile.WriteLine("</head>");
-			cWriteFile.WriteLine("<body>");
-			this.TopPage.WriteBodyTop(cWriteFile);
-			cWriteFile.WriteLine("</body>");
-			cWriteFile.WriteLine("<body>");
-			this.TopPage.WriteBodyBottom(cWriteFile);
-			cWriteFile.WriteLine("</body>");
+			try {
+				// Section order and markers here are the format ReadConfig expects; both methods must
+				// change together.
+				cWriteFile.WriteLine("[TopPage]");
+				cWriteFile.WriteLine("<head>");
+				this.TopPage.WriteHead(cWriteFile);
+				cWriteFile.WriteLine("</head>");
+				cWriteFile.WriteLine("<body>");
+				this.TopPage.WriteBodyTop(cWriteFile);
+				cWriteFile.WriteLine("</body>");
+				cWriteFile.WriteLine("<body>");
+				this.TopPage.WriteBodyBottom(cWriteFile);
+				cWriteFile.WriteLine("</body>");
 
-			cWriteFile.WriteLine("[PicturePage]");
-			cWriteFile.WriteLine("<head>");
-			this.PicturePage.WriteHead(cWriteFile);
-			cWriteFile.WriteLine("</head>");
-			cWriteFile.WriteLine("<body>");
-			this.PicturePage.WriteBodyTop(cWriteFile);
-			cWriteFile.WriteLine("</body>");
-			cWriteFile.WriteLine("<body>");
-			this.PicturePage.WriteBodyBottom(cWriteFile);
-			cWriteFile.WriteLine("</body>");
-
-			cWriteFile.Close();
+				cWriteFile.WriteLine("[PicturePage]");
+				cWriteFile.WriteLine("<head>");
+				this.PicturePage.WriteHead(cWriteFile);
+				cWriteFile.WriteLine("</head>");
+				cWriteFile.WriteLine("<body>");
+				this.PicturePage.WriteBodyTop(cWriteFile);
+				cWriteFile.WriteLine("</body>");
+				cWriteFile.WriteLine("<body>");
+				this.PicturePage.WriteBodyBottom(cWriteFile);
+				cWriteFile.WriteLine("</body>");
+			} finally {
+				cWriteFile.Close();
+			}
 		}
 	}
 }

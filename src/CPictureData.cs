@@ -651,9 +651,11 @@ namespace JpegConv
 		{
 			string			desc;
 			// This is a working buffer; only the lines found are copied into the result.
-			string[]			lines = new String[50];
+			string[]			lines;
 		
 			desc = (string)Description[index];
+			// Each "<br>" takes four characters, so there are at most Length / 4 + 1 lines.
+			lines = new String[desc.Length / 4 + 1];
 
 			int			n;
 			int			i = 0;
@@ -851,6 +853,7 @@ namespace JpegConv
 					ImageFormat	format = bmp.RawFormat;
 					bmp.RotateFlip(GetRotateType(index));
 					bmp.Save(filename, format);
+					bmp.Dispose();
 				}
 			}
 		}
@@ -905,6 +908,7 @@ namespace JpegConv
 					pixPoint[2].X = 0;
 					pixPoint[2].Y = (int)(bmpOrg.Height * ratioH);
 					grp.DrawImage(bmpOrg, pixPoint);								// Graphicsオブジェクトを使って縮小したサムネールをもう一つの方へ描画
+					grp.Dispose();
 
 					// Rotation runs after scaling, so the target size above comes from the
 					// unrotated picture. A 90-degree turn then swaps the thumbnail's width and
@@ -920,10 +924,12 @@ namespace JpegConv
 					}
 
 					bmpThumb.Save(GetNewThumbFilePath(i, folder, add_name), format);
+					bmpThumb.Dispose();
 				} else {
 					// 小さい画像に変換しない場合
 					SavePicture(i, GetNewThumbFilePath(i, folder, add_name));
 				}
+				bmpOrg.Dispose();
 			}
 		}
 
@@ -1925,6 +1931,7 @@ namespace JpegConv
 			Bitmap	bmp = new Bitmap(file);
 
 			string	exif_date;
+			DateTime	exif_time;
 			DateTime	shootDate = new DateTime();
 
 			// Exifの取得
@@ -1935,13 +1942,16 @@ namespace JpegConv
 			for (int i = 0; i < bmp.PropertyItems.Length; i++) {
 				if (bmp.PropertyItems[i].Id == 0x9003) {
 					// The tag holds ASCII text "yyyy:MM:dd HH:mm:ss" ending in NUL. The NUL is
-					// trimmed before an exact parse, so a value in another layout throws.
+					// trimmed before an exact parse; a value in another layout keeps the creation time.
 					exif_date = Encoding.ASCII.GetString(bmp.PropertyItems[i].Value);
 					exif_date = exif_date.Trim(new char[1]);			//前後のNUL文字を除く
-					shootDate = DateTime.ParseExact(exif_date, "yyyy:MM:dd HH:mm:ss", null);
+					if (DateTime.TryParseExact(exif_date, "yyyy:MM:dd HH:mm:ss", null, DateTimeStyles.None, out exif_time)) {
+						shootDate = exif_time;
+					}
 					break;
 				}
 			}
+			bmp.Dispose();
 			return shootDate;
 		}
 

@@ -1056,7 +1056,11 @@ namespace JpegConv {
                // Accepted when the first ".conv" found in the lower-cased name sits in its last
                // five characters.
                if(Ret == AnsiTemp.Length - 5) { // 拡張子が CONV なら、設定ファイルと解釈
-                  ReadConv(CmdArgs[1]);
+                  // As in ReadMenu_Click, a project that fails to load is cleared.
+                  if(ReadConv(CmdArgs[1]) == -1) {
+                     Renewal = false;
+                     NewMenu_Click(sender, e);
+                  }
                }
             } else { // ファイル名以外で呼び出されたのなら、ドラッグアンドドロップと解釈
                // Several arguments are treated as dropped pictures. The program path in element 0
@@ -1248,6 +1252,8 @@ namespace JpegConv {
             DescriptionText.Text = "";
             HelpLabel.Visible = true;
             PictureBox.Visible = false;
+            if(PictureBox.Image != null)
+               PictureBox.Image.Dispose();
             PictureBox.Image = null;
             FileNameLabel.Text = "";
          } else {
@@ -1263,6 +1269,8 @@ namespace JpegConv {
             PictureBox.Visible = true;
             // The preview is reloaded from the source file and then given the stored rotation.
             // Rotations are never written back to the file.
+            if(PictureBox.Image != null)
+               PictureBox.Image.Dispose();
             PictureBox.Image = Image.FromFile(PictureData.GetFilePath(SelectedIndex));
             // The preview is reloaded from the source file and then turned by the stored rotation.
             // The source file itself is never rotated.
@@ -1368,30 +1376,33 @@ namespace JpegConv {
             ConvertThread = new Thread(new ThreadStart(ShowConvertDialog));
             ConvertThread.Start();
             Application.DoEvents();
-            // When ConfigOriginal.Sw is set, the main copies are resized. Otherwise the pictures
-            // are saved as they are.
-            if(ConfigData.ConfigOriginal.Sw == true) {
-               PictureData.SaveThumbPicture(FullPictureFolder, "", ConfigData.ConfigOriginal.Width, ConfigData.ConfigOriginal.Height, ConfigData.ConfigOriginal.Ratio);
-            } else {
-               PictureData.SavePicture(FullPictureFolder);
+            try {
+               // When ConfigOriginal.Sw is set, the main copies are resized. Otherwise the pictures
+               // are saved as they are.
+               if(ConfigData.ConfigOriginal.Sw == true) {
+                  PictureData.SaveThumbPicture(FullPictureFolder, "", ConfigData.ConfigOriginal.Width, ConfigData.ConfigOriginal.Height, ConfigData.ConfigOriginal.Ratio);
+               } else {
+                  PictureData.SavePicture(FullPictureFolder);
+               }
+               // Thumbnails are always written, whatever the other settings.
+               PictureData.SaveThumbPicture(FullPictureFolder, ConfigData.ConfigFile.ThumbFileName, ConfigData.ConfigThumb.Width, ConfigData.ConfigThumb.Height, ConfigData.ConfigThumb.Ratio);
+               // Middle-size pictures are only written when separate picture pages are enabled.
+               if(ConfigData.ConfigHtml.PictureHtml == true) {
+                  if(ConfigData.ConfigMiddle.Sw == true)
+                     PictureData.SaveThumbPicture(FullPictureFolder, ConfigData.ConfigFile.MiddleFileName, ConfigData.ConfigMiddle.Width, ConfigData.ConfigMiddle.Height, ConfigData.ConfigMiddle.Ratio);
+                  PictureData.WritePictureHtml(Html0File, FullPictureFolder, ConfigData.ConfigFile.MiddleFileName, Title, ConfigData.ConfigColor, ConfigData.ConfigFont.Size, ConfigSource.PicturePage, ConfigData.ConfigHtml.PictureLink, ConfigData.ConfigHtml.TagCapital, ConfigData.ConfigInformation.CreateTime, ConfigData.ConfigInformation.FileName, ConfigData.ConfigMiddle.Sw);
+                  if(ConfigData.ConfigMiddle.Sw == true)
+                     PictureData.WriteMiddlePictureHtml(Html0File, FullPictureFolder, ConfigData.ConfigFile.MiddleFileName, Title, ConfigData.ConfigColor, ConfigData.ConfigFont.Size, ConfigSource.PicturePage, ConfigData.ConfigHtml.PictureLink, ConfigData.ConfigHtml.TagCapital, ConfigData.ConfigInformation.CreateTime, ConfigData.ConfigInformation.FileName, ConfigData.ConfigFrame.PictureFrame);
+               }
+               // The index page receives the folder from GetFolder. The picture pages above receive
+               // the full path from GetFullFolder.
+               PictureFolder = PictureData.GetFolder(HtmlFile, ConfigData.ConfigFile.PictureFolderName);
+               PictureData.WriteThumbHtml(Html0File, PictureFolder, ConfigData.ConfigFile.ThumbFileName, ConfigData.ConfigFile.MiddleFileName, Title, ConfigData.ConfigColor, ConfigData.ConfigFrame, ConfigData.ConfigFont.Size, ConfigData.ConfigFrame.Row, ConfigSource.TopPage, ConfigData.ConfigHtml.TagCapital, ConfigData.ConfigHtml.PictureHtml, ConfigData.ConfigInformation.CreateTime, ConfigData.ConfigInformation.FileName, ConfigData.ConfigMiddle.Sw);
+               Thread.Sleep(100);
+            } finally {
+               // Ends the progress dialog thread once all files are written, or a write fails.
+               ConvertThread.Abort();
             }
-            // Thumbnails are always written, whatever the other settings.
-            PictureData.SaveThumbPicture(FullPictureFolder, ConfigData.ConfigFile.ThumbFileName, ConfigData.ConfigThumb.Width, ConfigData.ConfigThumb.Height, ConfigData.ConfigThumb.Ratio);
-            // Middle-size pictures are only written when separate picture pages are enabled.
-            if(ConfigData.ConfigHtml.PictureHtml == true) {
-               if(ConfigData.ConfigMiddle.Sw == true)
-                  PictureData.SaveThumbPicture(FullPictureFolder, ConfigData.ConfigFile.MiddleFileName, ConfigData.ConfigMiddle.Width, ConfigData.ConfigMiddle.Height, ConfigData.ConfigMiddle.Ratio);
-               PictureData.WritePictureHtml(Html0File, FullPictureFolder, ConfigData.ConfigFile.MiddleFileName, Title, ConfigData.ConfigColor, ConfigData.ConfigFont.Size, ConfigSource.PicturePage, ConfigData.ConfigHtml.PictureLink, ConfigData.ConfigHtml.TagCapital, ConfigData.ConfigInformation.CreateTime, ConfigData.ConfigInformation.FileName, ConfigData.ConfigMiddle.Sw);
-               if(ConfigData.ConfigMiddle.Sw == true)
-                  PictureData.WriteMiddlePictureHtml(Html0File, FullPictureFolder, ConfigData.ConfigFile.MiddleFileName, Title, ConfigData.ConfigColor, ConfigData.ConfigFont.Size, ConfigSource.PicturePage, ConfigData.ConfigHtml.PictureLink, ConfigData.ConfigHtml.TagCapital, ConfigData.ConfigInformation.CreateTime, ConfigData.ConfigInformation.FileName, ConfigData.ConfigFrame.PictureFrame);
-            }
-            // The index page receives the folder from GetFolder. The picture pages above receive
-            // the full path from GetFullFolder.
-            PictureFolder = PictureData.GetFolder(HtmlFile, ConfigData.ConfigFile.PictureFolderName);
-            PictureData.WriteThumbHtml(Html0File, PictureFolder, ConfigData.ConfigFile.ThumbFileName, ConfigData.ConfigFile.MiddleFileName, Title, ConfigData.ConfigColor, ConfigData.ConfigFrame, ConfigData.ConfigFont.Size, ConfigData.ConfigFrame.Row, ConfigSource.TopPage, ConfigData.ConfigHtml.TagCapital, ConfigData.ConfigHtml.PictureHtml, ConfigData.ConfigInformation.CreateTime, ConfigData.ConfigInformation.FileName, ConfigData.ConfigMiddle.Sw);
-            Thread.Sleep(100);
-            // Ends the progress dialog thread once all files are written.
-            ConvertThread.Abort();
             this.Activate();
             CompleteDialog completeDialog = new CompleteDialog();
             completeDialog.ShowDialog();
@@ -1440,7 +1451,16 @@ namespace JpegConv {
       private void PictureList_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
       {
          String [] Files = (String []) e.Data.GetData(DataFormats.FileDrop);
+         int OldCount = PictureData.Count;
          SetPictureData(Files);
+         // As in AddButton_Click, once a picture is taken.
+         if(PictureData.Count > OldCount) {
+            ConvertButton.Enabled = true;
+            Renewal = true;
+            if(ConvTitle != "") {
+               this.Text = ConvTitle + " *" + JPEGCONV_TITLE;
+            }
+         }
       }
 
       /// <summary>
@@ -1537,6 +1557,8 @@ namespace JpegConv {
                if(i == 0) {
                   // libgdiplus cannot turn a picture it has already drawn, so the preview is
                   // reloaded and turned by the stored rotation.
+                  if(PictureBox.Image != null)
+                     PictureBox.Image.Dispose();
                   PictureBox.Image = Image.FromFile(PictureData.GetFilePath(SIC[i]));
                   PictureBox.Image.RotateFlip(PictureData.GetRotateType(SIC[i]));
                   PictureBox.Refresh();   // 画像を再描画
@@ -1564,6 +1586,8 @@ namespace JpegConv {
                if(i == 0) {
                   // libgdiplus cannot turn a picture it has already drawn, so the preview is
                   // reloaded and turned by the stored rotation.
+                  if(PictureBox.Image != null)
+                     PictureBox.Image.Dispose();
                   PictureBox.Image = Image.FromFile(PictureData.GetFilePath(SIC[i]));
                   PictureBox.Image.RotateFlip(PictureData.GetRotateType(SIC[i]));
                   PictureBox.Refresh();   // 画像を再描画
@@ -1717,6 +1741,9 @@ namespace JpegConv {
                DialogResult Ret = MessageBox.Show("内容が変更されています。保存しますか？", "ファイルの保存", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
                if(Ret == DialogResult.Yes) {
                   WriteMenu_Click(sender, e);
+                  if(Renewal == true) { // 保存されなかった
+                     return;
+                  }
                } else if(Ret == DialogResult.Cancel) {
                   return;
                }
@@ -2043,6 +2070,9 @@ namespace JpegConv {
             DialogResult Ret = MessageBox.Show("内容が変更されています。保存しますか？", "ファイルの保存", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
             if(Ret == DialogResult.Yes) {
                WriteMenu_Click(sender, e);
+               if(Renewal == true) { // 保存されなかった
+                  return;
+               }
             } else if(Ret == DialogResult.Cancel) {
                return;
             }
@@ -2062,8 +2092,8 @@ namespace JpegConv {
                   if(ReadConv(OpenConfigDialog.FileNames[0]) == -1) {
                      Renewal = false;
                      NewMenu_Click(sender, e);
-                     OpenConfigDialog.FileName = "";
                   }
+                  OpenConfigDialog.FileName = "";
                   return;
                }
             }
@@ -2226,6 +2256,8 @@ namespace JpegConv {
             DialogResult Ret = MessageBox.Show("内容が変更されています。保存しますか？", "ファイルの保存", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning);
             if(Ret == DialogResult.Yes) {
                WriteMenu_Click(sender, e);
+               // Still unsaved when the name was not given: the window stays open.
+               e.Cancel = Renewal;
             } else if(Ret == DialogResult.Cancel) {
                e.Cancel = true;
             }

@@ -42,6 +42,18 @@ namespace JpegConv.Tests
          Assert.Equal("Trip - JpegConv", form.Text);
          Assert.Equal("a.jpg", Helpers.Get<ListView>(form, "PictureList").Items[0].Text);
          form.Close();
+
+         // A picture that is gone and not relinked leaves the window empty, not half filled.
+         data.Add(Path.Combine(dir, "gone.jpg"));
+         data.WriteConfig(conv, true);
+         form = new JpegConvForm();
+         Helpers.Answer(form, d => Helpers.Click(d, "CancelDialogButton"));
+         form.Show();
+         Application.DoEvents();
+         Assert.Equal("JpegConv", form.Text);
+         Assert.Equal(0, Helpers.Get<CPictureData>(form, "PictureData").Count);
+         Assert.Empty(Helpers.Get<ListView>(form, "PictureList").Items);
+         form.Close();
       }
    }
 }

@@ -59,6 +59,20 @@ namespace JpegConv.Tests
       }
 
       [Fact]
+      public void AValueThatIsNotANumberKeepsItsSettingAndTheKeysAfterItAreStillRead()
+      {
+         string file = Path.Combine(Helpers.NewFolder(), "JpegConv.ini");
+         File.WriteAllLines(file, new[] { "ThumbnailWidth=", "Row=x", "Text=", "Link=00zz00", "Size=3" }, Encoding.Default);
+         CConfigData data = new CConfigData();
+         Assert.Equal(0, data.ReadConfig(file));
+         Assert.Equal(160, data.ConfigThumb.Width);
+         Assert.Equal(4, data.ConfigFrame.Row);
+         Assert.Equal("000000", data.ConfigColor.TextRGB);
+         Assert.Equal("0000FF", data.ConfigColor.LinkRGB);
+         Assert.Equal(3, data.ConfigFont.Size);
+      }
+
+      [Fact]
       public void TheSixTemplateSectionsAreWrittenAndReadBack()
       {
          string file = Path.Combine(Helpers.NewFolder(), "Source.ini");

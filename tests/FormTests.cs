@@ -87,6 +87,8 @@ namespace JpegConv.Tests
          Assert.Equal(new[] { "a.jpg", "b.PNG" }, Names());
          Assert.Equal(1, List.Items[1].ImageIndex);
          Assert.Equal(files[1], Data.GetFilePath(1));
+         Assert.True(Helpers.Get<Button>(Form, "ConvertButton").Enabled);
+         Assert.True(Form.Renewal);
       }
 
       [Fact]
@@ -337,9 +339,26 @@ namespace JpegConv.Tests
          Assert.Equal(RotateFlipType.Rotate270FlipNone, Data.GetRotateType(0));
          Assert.Equal(3, Form.ConfigData.ConfigFrame.Row);
          Assert.Equal(new[] { "<hr>" }, Form.ConfigSource.PicturePage.CBodyBottom);
+         Data.SetDescription(0, "新");
+         Helpers.Answer(Form, d => d.DialogResult = DialogResult.Cancel);
+         Menu("ReadMenu");
+         Assert.Equal("新", Data.GetDescription(0));
 
          Form.Renewal = true;
          Helpers.Answer(Form, box => box.DialogResult = DialogResult.Cancel);
+         Form.Close();
+         Application.DoEvents();
+         Assert.True(Form.Visible);
+
+         // With no project file, Yes asks for a name; cancelling that keeps the pictures.
+         Helpers.Answer(Form, box => box.DialogResult = DialogResult.No);
+         Menu("NewMenu");
+         Helpers.Drop(Form, Pictures("c.jpg"));
+         Form.Renewal = true;
+         Helpers.Answer(Form, box => box.DialogResult = DialogResult.Yes, d => d.DialogResult = DialogResult.Cancel);
+         Menu("NewMenu");
+         Assert.Equal(new[] { "c.jpg" }, Names());
+         Helpers.Answer(Form, box => box.DialogResult = DialogResult.Yes, d => d.DialogResult = DialogResult.Cancel);
          Form.Close();
          Application.DoEvents();
          Assert.True(Form.Visible);

@@ -141,12 +141,14 @@ namespace JpegConv.Tests
       public static void Answer(Form owner, params Action<Form>[] actions)
       {
          int next = 0;
+         // Kept here, not on the window: Mono shows a file dialog's same window every time.
+         System.Collections.ArrayList answered = new System.Collections.ArrayList();
          Timer timer = new Timer();
          timer.Interval = 100;
          timer.Tick += delegate {
             foreach (Form open in new System.Collections.ArrayList(Application.OpenForms)) {
-               if (open != owner && !(open is ConvertDialog) && open.Visible && open.Tag == null && next < actions.Length) {
-                  open.Tag = "answered";
+               if (open != owner && !(open is ConvertDialog) && open.Visible && !answered.Contains(open) && next < actions.Length) {
+                  answered.Add(open);
                   actions[next++](open);
                   break;
                }

@@ -108,6 +108,8 @@ namespace JpegConv.Tests
          Assert.Equal(new System.DateTime(2020, 5, 6, 7, 8, 9), data.GetExifDateTimeOriginal(Helpers.ExifPicture(dir, "a.jpg", "2020:05:06 07:08:09")));
          string plain = Helpers.Picture(dir, "b.png", 10, 10, ImageFormat.Png);
          Assert.Equal(File.GetCreationTime(plain), data.GetExifDateTimeOriginal(plain));
+         string other = Helpers.ExifPicture(dir, "c.jpg", "2020-05-06 07:08:09");
+         Assert.Equal(File.GetCreationTime(other), data.GetExifDateTimeOriginal(other));
       }
    }
 }
