@@ -354,7 +354,6 @@ namespace JpegConv.Tests
          Helpers.Answer(Form, box => box.DialogResult = DialogResult.No);
          Menu("NewMenu");
          Helpers.Drop(Form, Pictures("c.jpg"));
-         Form.Renewal = true;
          Helpers.Answer(Form, box => box.DialogResult = DialogResult.Yes, d => d.DialogResult = DialogResult.Cancel);
          Menu("NewMenu");
          Assert.Equal(new[] { "c.jpg" }, Names());
