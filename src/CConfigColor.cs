@@ -48,8 +48,7 @@ namespace JpegConv {
             get {
                 // Six digits come out only when alpha is at least 0x10. A smaller alpha gives
                 // fewer digits, so dropping the first two would cut into red.
-                string ColorString = System.Convert.ToString(CText.ToArgb(), 16).ToUpper().Remove(0, 2);
-                return ColorString;
+                return System.Convert.ToString(CText.ToArgb(), 16).ToUpper().Remove(0, 2);
             }
             // Expects at least six hex digits with no leading '#'. Characters after the sixth are
             // ignored. A shorter string throws ArgumentOutOfRangeException and a non-hex pair
@@ -76,8 +75,7 @@ namespace JpegConv {
             // Same six-digit conversion as TextRGB. Alpha is dropped and red, green and blue are
             // written as upper-case hex.
             get {
-                string ColorString = System.Convert.ToString(CLink.ToArgb(), 16).ToUpper().Remove(0, 2);
-                return ColorString;
+                return System.Convert.ToString(CLink.ToArgb(), 16).ToUpper().Remove(0, 2);
             }
             // Same parsing rules as TextRGB. At least six hex digits are needed and alpha is
             // always set to 255.
@@ -103,8 +101,7 @@ namespace JpegConv {
             // Same six-digit conversion as TextRGB. For the default (128, 0, 128) this gives
             // "800080".
             get {
-                string ColorString = System.Convert.ToString(CVlink.ToArgb(), 16).ToUpper().Remove(0, 2);
-                return ColorString;
+                return System.Convert.ToString(CVlink.ToArgb(), 16).ToUpper().Remove(0, 2);
             }
             // Same parsing rules as TextRGB. At least six hex digits are needed and alpha is
             // always set to 255.
@@ -129,8 +126,7 @@ namespace JpegConv {
         public string AlinkRGB {
             // Same six-digit conversion as TextRGB. Alpha is dropped.
             get {
-                string ColorString = System.Convert.ToString(CAlink.ToArgb(), 16).ToUpper().Remove(0, 2);
-                return ColorString;
+                return System.Convert.ToString(CAlink.ToArgb(), 16).ToUpper().Remove(0, 2);
             }
             // Same parsing rules as TextRGB. At least six hex digits are needed and alpha is
             // always set to 255.
@@ -155,8 +151,7 @@ namespace JpegConv {
         public string BackRGB {
             // Same six-digit conversion as TextRGB. For the default white this gives "FFFFFF".
             get {
-                string ColorString = System.Convert.ToString(CBack.ToArgb(), 16).ToUpper().Remove(0, 2);
-                return ColorString;
+                return System.Convert.ToString(CBack.ToArgb(), 16).ToUpper().Remove(0, 2);
             }
             // Same parsing rules as TextRGB. At least six hex digits are needed and alpha is
             // always set to 255.
