@@ -525,17 +525,17 @@ namespace JpegConv
 		{
 			// Rotation steps one quarter turn counter-clockwise: 0 to 270, 90 to 0, 180 to 90, 270
 			// to 180. Values with a flip are left as they are.
-			switch ((int)RotateState[index]) {
-			case 0:		// RotateNoneFlipNone
+			switch ((RotateFlipType)RotateState[index]) {
+			case RotateFlipType.RotateNoneFlipNone:
 				RotateState[index] = RotateFlipType.Rotate270FlipNone;
 				break;
-			case 1:		// Rotate90FlipNone
+			case RotateFlipType.Rotate90FlipNone:
 				RotateState[index] = RotateFlipType.RotateNoneFlipNone;
 				break;
-			case 2:		// Rotate180FlipNone
+			case RotateFlipType.Rotate180FlipNone:
 				RotateState[index] = RotateFlipType.Rotate90FlipNone;
 				break;
-			case 3:		// Rotate270FlipNone
+			case RotateFlipType.Rotate270FlipNone:
 				RotateState[index] = RotateFlipType.Rotate180FlipNone;
 				break;
 			}
@@ -548,17 +548,17 @@ namespace JpegConv
 		{
 			// One quarter turn clockwise through the same four unflipped values. Flipped values
 			// are left as they are.
-			switch ((int)RotateState[index]) {
-			case 0:		// RotateNoneFlipNone
+			switch ((RotateFlipType)RotateState[index]) {
+			case RotateFlipType.RotateNoneFlipNone:
 				RotateState[index] = RotateFlipType.Rotate90FlipNone;
 				break;
-			case 1:		// Rotate90FlipNone
-				RotateState[index] =RotateFlipType. Rotate180FlipNone;
+			case RotateFlipType.Rotate90FlipNone:
+				RotateState[index] = RotateFlipType.Rotate180FlipNone;
 				break;
-			case 2:		// Rotate180FlipNone
+			case RotateFlipType.Rotate180FlipNone:
 				RotateState[index] = RotateFlipType.Rotate270FlipNone;
 				break;
-			case 3:		// Rotate270FlipNone
+			case RotateFlipType.Rotate270FlipNone:
 				RotateState[index] = RotateFlipType.RotateNoneFlipNone;
 				break;
 			}
