@@ -405,25 +405,25 @@ namespace JpegConv
 		public void SetDescriptionTitle(int index, bool head)
 		{
 			string			desc = (string)Description[index];
-			string			date;
+			string			name;
 			string			title = GetNewFileName(index);
 			// The title is the new name without its last extension, for example "trip01.jpg" gives
 			// "trip01". The name must contain a dot.
 			int			i     = title.LastIndexOf(".");
 
-			date = title.Remove(i, title.Length - i);
+			name = title.Remove(i, title.Length - i);
 
 			if (head) {
 				if (desc != "") {
-					date += "<br>";
+					name += "<br>";
 				}
-				date += desc;
-				Description[index] = date;
+				name += desc;
+				Description[index] = name;
 			} else {
 				if (desc != "") {
 					desc += "<br>";
 				}
-				desc += date;
+				desc += name;
 				Description[index] = desc;
 			}
 		}
@@ -491,21 +491,21 @@ namespace JpegConv
 		public void DelDescriptionTitle(int index)
 		{
 			string			desc = GetDescription(index);
-			string			date;
+			string			name;
 			string			title = GetNewFileName(index);
 			int			i     = title.LastIndexOf(".");
 			int			n;
 
-			date = title.Remove(i, title.Length - i);
+			name = title.Remove(i, title.Length - i);
 			// The title is matched the same way as the date: first with its following "<br>", then
 			// on its own.
-			n = desc.IndexOf(date + "<br>");
+			n = desc.IndexOf(name + "<br>");
 			if (n != -1) {
-				Description[index] = desc.Remove(n, date.Length + 4);
+				Description[index] = desc.Remove(n, name.Length + 4);
 			} else {
-				n = desc.IndexOf(date);
+				n = desc.IndexOf(name);
 				if (n != -1) {
-					Description[index] = desc.Remove(n, date.Length);
+					Description[index] = desc.Remove(n, name.Length);
 				}
 			}
 		}
@@ -1631,12 +1631,12 @@ namespace JpegConv
 			}
 
 			int			i = full_folder.LastIndexOf(Path.DirectorySeparatorChar);
-			string		picid;
+			string		parent_folder;
 			// The parent path keeps its trailing backslash. In the example above the result is
 			// "C:\photos\trip_thumb", a sibling of the picture folder.
-			picid = full_folder.Substring(0, i + 1);					// '\'までを取る
+			parent_folder = full_folder.Substring(0, i + 1);					// '\'までを取る
 
-			return picid + GetFolder(full_folder, config_folder);
+			return parent_folder + GetFolder(full_folder, config_folder);
 		}
 
 
