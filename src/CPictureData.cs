@@ -697,9 +697,7 @@ namespace JpegConv
 		//
 		public string GetThumbFileName(int index, string add_name)
 		{
-		    string		filename = (string)NewFileName[index];
-
-			return GetAddFileName(filename, add_name);
+			return GetAddFileName((string)NewFileName[index], add_name);
 		}
 
 		//
@@ -755,9 +753,7 @@ namespace JpegConv
 		//
 		public string GetMiddleFileName(int index, string add_name)
 		{
-		    string		filename = (string)NewFileName[index];
-
-			return GetAddFileName(filename, add_name);
+			return GetAddFileName((string)NewFileName[index], add_name);
 		}
 
 
@@ -881,16 +877,16 @@ namespace JpegConv
 				if (ratio) {
 					// アスペクト比を維持する(縦横比変更無し)
 					if (bmpOrg.Width >= bmpOrg.Height) {
-						ratioW = (float)width / (float)bmpOrg.Width;
+						ratioW = (float)width / bmpOrg.Width;
 						ratioH = ratioW;
 					} else {
-						ratioW = (float)width / (float)bmpOrg.Height;
+						ratioW = (float)width / bmpOrg.Height;
 						ratioH = ratioW;
 					}
 				} else {
 					// アスペクト比を破壊する
-					ratioW = (float)width / (float)bmpOrg.Width;			// サイズを変更する比率
-					ratioH = (float)height / (float)bmpOrg.Height;		// サイズを変更する比率
+					ratioW = (float)width / bmpOrg.Width;			// サイズを変更する比率
+					ratioH = (float)height / bmpOrg.Height;		// サイズを変更する比率
 				}
 
 				// A thumbnail is only made when both axes shrink. A picture already within the
@@ -1932,7 +1928,7 @@ namespace JpegConv
 
 			string	exif_date;
 			DateTime	exif_time;
-			DateTime	shootDate = new DateTime();
+			DateTime	shootDate;
 
 			// Exifの取得
 			// Exif情報が取得できるか調べ、撮影日時（DateTimeOriginal）を返す
