@@ -1148,7 +1148,7 @@ namespace JpegConv {
                PictureList.Items[Ret].ImageIndex = PictureData.GetImageNumber(Ret);
             }
             // Sends WM_KEYDOWN with the Up arrow so that the selection follows the moved item.
-            SendMessage (PictureList.Handle, 256, 38, 0);
+            SendMessage (PictureList.Handle, 256, (int)Keys.Up, 0);
             Renewal = true;
             if(ConvTitle != "") {
                this.Text = ConvTitle + " *" + JPEGCONV_TITLE;
@@ -1173,7 +1173,7 @@ namespace JpegConv {
                PictureList.Items[Ret].ImageIndex = PictureData.GetImageNumber(Ret);
             }
             // Sends WM_KEYDOWN with the Down arrow so that the selection follows the moved item.
-            SendMessage (PictureList.Handle, 256, 40, 0);
+            SendMessage (PictureList.Handle, 256, (int)Keys.Down, 0);
             Renewal = true;
             if(ConvTitle != "") {
                this.Text = ConvTitle + " *" + JPEGCONV_TITLE;
@@ -1231,8 +1231,8 @@ namespace JpegConv {
             PictureList.Select();
             // An Up then a Down key press moves the keyboard selection onto an item near the
             // removed ones.
-            SendMessage (PictureList.Handle, 256, 38, 0);
-            SendMessage (PictureList.Handle, 256, 40, 0);
+            SendMessage (PictureList.Handle, 256, (int)Keys.Up, 0);
+            SendMessage (PictureList.Handle, 256, (int)Keys.Down, 0);
          }
       }
 
