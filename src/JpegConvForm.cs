@@ -1267,8 +1267,6 @@ namespace JpegConv {
             DescriptionText.Text = "";
             HelpLabel.Visible = false;
             PictureBox.Visible = true;
-            // The preview is reloaded from the source file and then given the stored rotation.
-            // Rotations are never written back to the file.
             if(PictureBox.Image != null)
                PictureBox.Image.Dispose();
             PictureBox.Image = Image.FromFile(PictureData.GetFilePath(SelectedIndex));
@@ -1350,7 +1348,7 @@ namespace JpegConv {
             } else if(AnsiTemp.EndsWith(".htm") == true) {
                HtmlFile = HtmlFile.Remove(HtmlFile.Length - 4, 4);
             }
-            string Title, BackSource;
+            string Title;
             // With no title configured, the page title is the base file name, e.g. "trip".
             if(ConfigData.ConfigHtml.Title == "") {
                Ret = HtmlFile.LastIndexOf(Path.DirectorySeparatorChar);
@@ -2083,8 +2081,7 @@ namespace JpegConv {
             // Only a single selected file ending in ".conv" is read as a project. Otherwise every
             // chosen file is added as a picture.
             if(OpenConfigDialog.FileNames.Length == 1) {
-               string AnsiTemp = OpenConfigDialog.FileNames[0];
-               AnsiTemp = AnsiTemp.ToLower();
+               string AnsiTemp = OpenConfigDialog.FileNames[0].ToLower();
                // Looks for ".conv" only in the last five characters.
                if(AnsiTemp.IndexOf(".conv", AnsiTemp.Length - 5) != -1) {
                   // When a project fails to load, the half-filled state is cleared without a save
