@@ -122,7 +122,7 @@ namespace JpegConv {
       private System.Windows.Forms.MenuItem CreateMenu;
       private System.Windows.Forms.MenuItem LastWriteMenu;
       private System.Windows.Forms.MenuItem FileNameMenu;
-      private System.Windows.Forms.MenuItem menuItem6;
+      private System.Windows.Forms.MenuItem Separator4Context;
       private System.Windows.Forms.MenuItem NameContext;
       private System.Windows.Forms.MenuItem Picture1Context;
       private System.Windows.Forms.MenuItem RRotate1Context;
@@ -184,7 +184,7 @@ namespace JpegConv {
          this.Picture1Context = new System.Windows.Forms.MenuItem();
          this.RRotate1Context = new System.Windows.Forms.MenuItem();
          this.LRotate1Context = new System.Windows.Forms.MenuItem();
-         this.menuItem6 = new System.Windows.Forms.MenuItem();
+         this.Separator4Context = new System.Windows.Forms.MenuItem();
          this.Paint1Context = new System.Windows.Forms.MenuItem();
          this.DescriptionContext = new System.Windows.Forms.MenuItem();
          this.CreateContext = new System.Windows.Forms.MenuItem();
@@ -359,7 +359,7 @@ namespace JpegConv {
          this.Picture1Context.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
                                                                                          this.RRotate1Context,
                                                                                          this.LRotate1Context,
-                                                                                         this.menuItem6,
+                                                                                         this.Separator4Context,
                                                                                          this.Paint1Context});
          this.Picture1Context.Text = "画像";
          // 
@@ -375,10 +375,10 @@ namespace JpegConv {
          this.LRotate1Context.Text = "左回転";
          this.LRotate1Context.Click += new System.EventHandler(this.LRotateButton_Click);
          // 
-         // menuItem6
+         // Separator4Context
          // 
-         this.menuItem6.Index = 2;
-         this.menuItem6.Text = "-";
+         this.Separator4Context.Index = 2;
+         this.Separator4Context.Text = "-";
          // 
          // Paint1Context
          // 
@@ -1089,26 +1089,26 @@ namespace JpegConv {
                PictureData.Add(OpenPictureDialog.FileNames[i]);
                // The new picture is always last, so this index is valid in both PictureData and
                // PictureList.
-               int SortInput = PictureData.Count - 1;
-               PictureList.Items.Add(PictureData.GetFileName(SortInput));
+               int Num = PictureData.Count - 1;
+               PictureList.Items.Add(PictureData.GetFileName(Num));
                if(ConfigData.ConfigView.ThumbView == true) {
                   // Thumbnails are only ever appended to ImageList. The slot number is stored with
                   // the picture so that later swaps and sorts can find it again.
-                  ImageList.Images.Add(Image.FromFile(PictureData.GetFilePath(SortInput)));
-                  PictureData.SetImageNumber(SortInput, ImageList.Images.Count - 1);
-                  PictureList.Items[SortInput].ImageIndex = PictureData.GetImageNumber(SortInput);
+                  ImageList.Images.Add(Image.FromFile(PictureData.GetFilePath(Num)));
+                  PictureData.SetImageNumber(Num, ImageList.Images.Count - 1);
+                  PictureList.Items[Num].ImageIndex = PictureData.GetImageNumber(Num);
                }
                if(ConfigData.ConfigInformation.WriteTime == true) {
-                  PictureData.SetDescriptionWriteTime(SortInput);
+                  PictureData.SetDescriptionWriteTime(Num);
                }
                if(ConfigData.ConfigInformation.CreateTime == true) {
-                  PictureData.SetDescriptionCreateTime(SortInput);
+                  PictureData.SetDescriptionCreateTime(Num);
                }
                if(ConfigData.ConfigInformation.OriginalTime == true) {
-                  PictureData.SetDescriptionOriginalTime(SortInput);
+                  PictureData.SetDescriptionOriginalTime(Num);
                }
                if(ConfigData.ConfigInformation.FileName == true) {
-                  PictureData.SetDescriptionTitle(SortInput);
+                  PictureData.SetDescriptionTitle(Num);
                }
             }
             PictureInitDir = OpenPictureDialog.FileName;
@@ -1472,12 +1472,12 @@ namespace JpegConv {
             // Only these five extensions are accepted.
             if(AnsiTemp.EndsWith(".jpg") || AnsiTemp.EndsWith(".jpeg") || AnsiTemp.EndsWith(".gif") || AnsiTemp.EndsWith(".png") || AnsiTemp.EndsWith(".bmp")) {
                PictureData.Add(files[i]);
-               int SortInput = PictureData.Count - 1;
-               PictureList.Items.Add(PictureData.GetFileName(SortInput));
+               int Num = PictureData.Count - 1;
+               PictureList.Items.Add(PictureData.GetFileName(Num));
                if(ConfigData.ConfigView.ThumbView == true) {
-                  ImageList.Images.Add(Image.FromFile(PictureData.GetFilePath(SortInput)));
-                  PictureData.SetImageNumber(SortInput, ImageList.Images.Count - 1);
-                  PictureList.Items[SortInput].ImageIndex = ImageList.Images.Count - 1;
+                  ImageList.Images.Add(Image.FromFile(PictureData.GetFilePath(Num)));
+                  PictureData.SetImageNumber(Num, ImageList.Images.Count - 1);
+                  PictureList.Items[Num].ImageIndex = ImageList.Images.Count - 1;
                }
             }
          }
@@ -1673,8 +1673,8 @@ namespace JpegConv {
             if(ChangeFile != "") {
                // A name already used by another picture is refused. Matching the picture's own
                // index lets it keep or re-enter its own name.
-               int Sw = PictureData.IndexOf(ChangeFile);
-               if(Sw == -1 || Sw == Ret) {
+               int Index = PictureData.IndexOf(ChangeFile);
+               if(Index == -1 || Index == Ret) {
                   PictureData.SetNewFileName(Ret, ChangeFile);
                   PictureList.Items[Ret].Text = ChangeFile;
                } else {
